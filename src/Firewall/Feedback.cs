@@ -6,9 +6,18 @@ class Feedback
 {
 public static void ReportaErro(string mensagem_erro)
 {
-WebClient wc = new WebClient();
-// A null message is sent as empty, and the text is escaped to fit the query string.
+using (WebClient wc = new WebClient())
+{
+// A null message is sent as empty, and the text is escaped to fit the query string. A report that
+// can't be sent is dropped, so the caller still shows the error and exits.
+try
+{
 wc.DownloadString("http://reports.example/bug.php?r=" + Uri.EscapeDataString(mensagem_erro ?? string.Empty));
+}
+catch (WebException)
+{
+}
+}
 }
 }
 }
